@@ -22,6 +22,7 @@ public class PracticeSceneTests
         App.StartNew("Exam");
         ExamData exam = App.LoadSession("Exam");
         Assert.Equal(40, exam.selectQuestions.Distinct().Count());
+        Assert.NotEqual(Enumerable.Range(0, 40), exam.selectQuestions);
         Assert.Equal(exam.selectQuestions.Select(q => Settings.control.QuestionAnswers[q]), exam.selectAnswers);
         Assert.Equal("1/40", Shown);
 

@@ -136,12 +136,19 @@ public class StartSceneTests
     }
 
     [Fact]
-    public void ExamStartMessageAndPremiumCountShowTheSettings()
+    public void ExamStartMessageShowsTheExamSettings()
     {
         App.NewData();
         App.Open();
         Msg_ExamStart message = GameObject.Find("Msg_ExamStart").GetComponent<Msg_ExamStart>();
         Assert.Equal(new[] { "70-483", "40", "120 mins", "70%" }, new[] { message.Exam.text, message.Questions.text, message.Length.text, message.Pass.text });
+    }
+
+    [Fact]
+    public void PremiumQuestionCountIsShown()
+    {
+        App.NewData();
+        App.Open();
         Assert.Equal("228", GameObject.Find("QuestionsPremium").GetComponent<Text>().text);
     }
 
