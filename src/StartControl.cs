@@ -107,7 +107,7 @@ public class StartControl : MonoBehaviour
                     score = Math.Round(calculateScore, 2, MidpointRounding.AwayFromZero);
                     string PassOrFail = string.Empty;
 
-                    if (score > (Settings.control.PassScores / (float)Settings.control.TotalScores) * 100f)
+                    if (score >= (Settings.control.PassScores / (float)Settings.control.TotalScores) * 100f)
                     {
                         PassOrFail = "Pass";
                     }
@@ -180,7 +180,7 @@ public class StartControl : MonoBehaviour
                     string PassOrFail = string.Empty;
                     
 
-                    if (score > (Settings.control.PassScores / (float)Settings.control.TotalScores) * 100f)
+                    if (score >= (Settings.control.PassScores / (float)Settings.control.TotalScores) * 100f)
                     {
                         PassOrFail = "Pass";
                     }

@@ -11,7 +11,7 @@ public class readVCE : MonoBehaviour
     {
         using (BinaryReader reader = new BinaryReader(File.Open(Application.persistentDataPath + "/Isaca.vce", FileMode.Open)))
         {
-            for (int i = 0; i < reader.BaseStream.Length; i = i + 4)
+            for (int i = 0; i + 4 <= reader.BaseStream.Length; i = i + 4)
             {
                    int s = reader.ReadInt32();
                    Debug.Log(s);

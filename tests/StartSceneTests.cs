@@ -30,7 +30,9 @@ public class StartSceneTests
         App.SaveSession("Exam1", true, new[] { "A", "BD", "C", "A" }, new[] { "A", "BD", "C", "B" });
         string[] sevenOfTen = { "A", "A", "A", "A", "A", "A", "A", "B", "B", "B" };
         App.SaveSession("Exam2", true, sevenOfTen, Enumerable.Repeat("A", 10).ToArray());
+        App.SaveSession("Exam3", true, new[] { "A", "B", "C" }, new[] { "A", "B", "D" });
         App.SaveSession("Practice1", false, new[] { "A", "", "" }, new[] { "B", "C", "D" });
+        App.SaveSession("Practice2", true, sevenOfTen, Enumerable.Repeat("A", 10).ToArray());
         App.Open();
 
         StartControl.control.ShowExamUI();
@@ -38,13 +40,15 @@ public class StartSceneTests
         Assert.StartsWith("Exam1 (Completed)\nScore: 75%, Pass\nupdated:", passed.GetComponentInChildren<Text>().text);
         Assert.Same(StartControl.control.ExamBackground, passed.GetComponent<Image>().sprite);
         Assert.True(passed.GetComponentsInChildren<Image>().Single(i => i.name == "delete").gameObject.activeSelf);
-        // 70% is not above the pass mark
-        Assert.StartsWith("Exam2 (Completed)\nScore: 70%, Fail\n", GameObject.Find("Exam2").GetComponentInChildren<Text>().text);
+        // reaching the pass mark passes
+        Assert.StartsWith("Exam2 (Completed)\nScore: 70%, Pass\n", GameObject.Find("Exam2").GetComponentInChildren<Text>().text);
+        Assert.StartsWith("Exam3 (Completed)\nScore: 66.67%, Fail\n", GameObject.Find("Exam3").GetComponentInChildren<Text>().text);
 
         StartControl.control.ShowPracticeUI();
         GameObject practice = GameObject.Find("Practice1");
         Assert.Contains(practice.GetComponent<startExam>(), StartControl.control.HistoryPanelPractice.gameObject.GetComponentsInChildren<startExam>());
         Assert.StartsWith("Practice1 (In progress)\nUnanswered: 2\nupdated:", practice.GetComponentInChildren<Text>().text);
+        Assert.StartsWith("Practice2 (Completed)\nScore: 70%, Pass\n", GameObject.Find("Practice2").GetComponentInChildren<Text>().text);
     }
 
     [Fact]
