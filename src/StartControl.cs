@@ -249,8 +249,7 @@ public class StartControl : MonoBehaviour
 
                 for (int j = 0; j < correctAnswers[i].Length; j++)
                 {
-                    string char_j = correctAnswers[i];
-                    if (!userAnswer.Substring(nextLengthStart, correctAnswers[i].Length).Contains(char_j[j].ToString()))
+                    if (!userAnswer.Substring(nextLengthStart, correctAnswers[i].Length).Contains(correctAnswers[i][j].ToString()))
                     {
                         return false;
                     }
