@@ -103,7 +103,7 @@ public class StartControl : MonoBehaviour
                 if (IsEvaluated)
                 {
                     double score = 0.00;
-                    double calculateScore = ((float)numberCorrect/ (float)UserAnswers.Length) * 100f;
+                    double calculateScore = ((float)numberCorrect / UserAnswers.Length) * 100f;
                     score = Math.Round(calculateScore, 2, MidpointRounding.AwayFromZero);
                     string PassOrFail = string.Empty;
 
@@ -175,7 +175,7 @@ public class StartControl : MonoBehaviour
                 if (IsEvaluated)
                 {
                     double score = 0.00;
-                    double calculateScore = ((float)numberCorrect / (float)UserAnswers.Length) * 100f;
+                    double calculateScore = ((float)numberCorrect / UserAnswers.Length) * 100f;
                     score = Math.Round(calculateScore, 2, MidpointRounding.AwayFromZero);
                     string PassOrFail = string.Empty;
                     
